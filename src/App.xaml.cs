@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace FileCleaner
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -60,14 +60,14 @@ namespace FileCleaner
                         throw new Exception("File is corrupt: Unable to load trim option.");
                     }
 
-                    bool isTrimAssigned;
+                    bool trimOption;
                     // The trim line must parse as a Boolean, as written by SaveFilters with
                     // bool.ToString().
-                    if (!Boolean.TryParse(temp, out isTrimAssigned))
+                    if (!Boolean.TryParse(temp, out trimOption))
                     {
                         throw new Exception("File is corrupt: Unable to load trim option.");
                     }
-                    filter.trim = isTrimAssigned;
+                    filter.trim = trimOption;
 
                     filters.Add(filter);
                 }
